@@ -77,6 +77,8 @@ namespace LinkListCtrl
             {
                 if (control is LinkLabel)
                 {
+                    // Each link owns the font set on it; dispose the one that a new font replaces.
+                    Font oldFont = ((LinkLabel)control).Font;
                     if (((LinkLabel)control).Name == lbl.Name)
                     {
                         ((LinkLabel)control).LinkColor = Color.FromArgb(235, 97, 0);
@@ -89,6 +91,8 @@ namespace LinkListCtrl
                         ((LinkLabel)control).ActiveLinkColor = Color.Blue;
                         ((LinkLabel)control).Font = new Font(this.Font,FontStyle.Regular);  
                     }
+                    if (((LinkLabel)control).Font != oldFont)
+                        oldFont.Dispose();
                 }
             }
 
