@@ -71,27 +71,27 @@ namespace LinkListCtrl
         {
 
             LinkLabel lbl = (LinkLabel)sender;
-            _SelectText = lbl.Text.ToString();
+            _SelectText = lbl.Text;
 
             foreach (Control control in this.Controls)
             {
-                if (control is LinkLabel)
+                if (control is LinkLabel link)
                 {
                     // Each link owns the font set on it; dispose the one that a new font replaces.
-                    Font oldFont = ((LinkLabel)control).Font;
-                    if (((LinkLabel)control).Name == lbl.Name)
+                    Font oldFont = link.Font;
+                    if (link.Name == lbl.Name)
                     {
-                        ((LinkLabel)control).LinkColor = Color.FromArgb(235, 97, 0);
-                        ((LinkLabel)control).ActiveLinkColor = Color.FromArgb(235, 97, 0);
-                        ((LinkLabel)control).Font = new Font(this.Font, FontStyle.Bold);  
+                        link.LinkColor = Color.FromArgb(235, 97, 0);
+                        link.ActiveLinkColor = Color.FromArgb(235, 97, 0);
+                        link.Font = new Font(this.Font, FontStyle.Bold);  
                     }
                     else
                     {
-                        ((LinkLabel)control).LinkColor = Color.Blue;
-                        ((LinkLabel)control).ActiveLinkColor = Color.Blue;
-                        ((LinkLabel)control).Font = new Font(this.Font,FontStyle.Regular);  
+                        link.LinkColor = Color.Blue;
+                        link.ActiveLinkColor = Color.Blue;
+                        link.Font = new Font(this.Font,FontStyle.Regular);  
                     }
-                    if (((LinkLabel)control).Font != oldFont)
+                    if (link.Font != oldFont)
                         oldFont.Dispose();
                 }
             }
@@ -124,7 +124,7 @@ namespace LinkListCtrl
                     for (int i = 0; i < _LinkItem.Length; i++)
                     {
                         // Items must not be null; blank or whitespace-only items get no link.
-                        if (_LinkItem[i].ToString().Trim() != "")
+                        if (_LinkItem[i].Trim() != "")
                         {
                             LinkLabelObj = new LinkLabel();
                             // Names use the item's index, so they stay unique even when blank
@@ -133,7 +133,7 @@ namespace LinkListCtrl
                             LinkLabelObj.Name = "lnkLable" + i.ToString();
                             // SelectText must equal the trimmed item exactly; a null SelectText
                             // highlights nothing.
-                            if (_LinkItem[i].ToString().Trim() == _SelectText)
+                            if (_LinkItem[i].Trim() == _SelectText)
                             {
                                 LinkLabelObj.LinkColor = Color.FromArgb(235, 97, 0);
                                 LinkLabelObj.ActiveLinkColor = Color.FromArgb(235, 97, 0);
@@ -145,7 +145,7 @@ namespace LinkListCtrl
                                 LinkLabelObj.ActiveLinkColor = Color.Blue;
                                 LinkLabelObj.Font = new Font(this.Font, FontStyle.Regular);
                             }                           
-                            LinkLabelObj.Text = _LinkItem[i].ToString().Trim();
+                            LinkLabelObj.Text = _LinkItem[i].Trim();
                             LinkLabelObj.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabel_LinkClicked);
                             LinkLabelObj.AutoSize = true;
                             LinkLabelObj.Parent = this;
@@ -181,7 +181,7 @@ namespace LinkListCtrl
                 Control control = this.Controls[i];
                 if (control is LinkLabel)
                 {
-                    ((LinkLabel)control).Dispose();
+                    control.Dispose();
                 }
             }
         }
